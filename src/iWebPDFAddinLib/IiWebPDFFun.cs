@@ -8,7 +8,7 @@ namespace iWebPDFAddinLib
     /// Declares only the members this program uses; each DispId must match the add-in's dispatch
     /// IDs, or calls go to the wrong member.
     /// </summary>
-    [CompilerGenerated, TypeIdentifier, Guid("F75395CD-F632-442C-A175-2DD907C235B8")]
+    [Guid("F75395CD-F632-442C-A175-2DD907C235B8")]
     [ComImport]
     public interface IiWebPDFFun
     {
