@@ -4,6 +4,7 @@ namespace bidder_signature.Tests
     using System.Diagnostics;
     using System.IO;
     using System.Linq;
+    using System.Reflection;
     using System.Threading;
     using System.Windows.Forms;
     using Xunit;
@@ -114,8 +115,7 @@ namespace bidder_signature.Tests
         private static ToolStripItem SaveTool(Form form) => Viewer(form).Controls.OfType<ToolStrip>().Single().Items["1"];
 
         private static void Raise(Form form, string method) =>
-            typeof(Form).GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(form, new object[] {EventArgs.Empty});
+            typeof(Form).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] {EventArgs.Empty});
 
         private void Start(string source)
         {
