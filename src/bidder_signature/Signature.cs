@@ -97,9 +97,14 @@ namespace bidder_signature
 
         private void CompleteSignatureTask()
         {
-            // Saves only while the source still exists; either way the process is then killed, so
-            // an unsaved document is discarded.
-            if (File.Exists(_sourceFile)) _mWebPdfFun.WebSaveLocalFile(_targetFile);
+            // Saves only while the source still exists; a failed save of an open document is
+            // reported and the window stays open, else the process is then killed.
+            if (File.Exists(_sourceFile) && _mWebPdfFun.WebSaveLocalFile(_targetFile) == 0 && _mWebPdfFun.isOpen == 1)
+            {
+                MessageBox.Show("操作失败, 签章文件保存失败." + _targetFile);
+                return;
+            }
+
             axSpApplication.Hide();
             // Killing the process ends it without returning to FormClosing, so the close prompt is
             // not shown a second time.
@@ -114,6 +119,8 @@ namespace bidder_signature
             {
                 e.Cancel = false;
                 CompleteSignatureTask();
+                // Reached only when the save failed: keep the window open and the document.
+                e.Cancel = true;
             }
             else
             {

@@ -2,6 +2,7 @@
 // opened PDF and writes them back as they are: there is no seal to add, no menu and no built-in tool.
 namespace AxiStylePDF
 {
+    using System;
     using System.IO;
     using System.Text;
     using System.Windows.Forms;
@@ -33,7 +34,16 @@ namespace AxiStylePDF
         public int WebSaveLocalFile(string sFileName)
         {
             if (_document == null) return 0;
-            File.WriteAllBytes(sFileName, _document);
+            try
+            {
+                File.WriteAllBytes(sFileName, _document);
+            }
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+            {
+                // A target that can't be written gives the failure code 0, not an exception.
+                return 0;
+            }
+
             return 1;
         }
 

@@ -78,7 +78,12 @@ namespace bidder_signature.Tests
         [Fact]
         public void SaveToolWritesTargetAndEndsProgram()
         {
+            Directory.CreateDirectory(Target);
             Start(Write("source.pdf", Pdf));
+            Run("xdotool", $"mousemove --window {WaitFor("Signature")} 40 12 click 1");
+            Assert.Contains("操作失败, 签章文件保存失败." + Target, Message());
+            Key("Return");
+            Directory.Delete(Target);
             Run("xdotool", $"mousemove --window {WaitFor("Signature")} 40 12 click 1");
             Assert.True(_program.WaitForExit(20000));
             Assert.Equal(Pdf, File.ReadAllText(Target));
@@ -91,6 +96,12 @@ namespace bidder_signature.Tests
             Close("Escape");
             Assert.False(_program.WaitForExit(2000));
             Assert.False(File.Exists(Target));
+            Directory.CreateDirectory(Target);
+            Close("Return");
+            Assert.Contains("操作失败, 签章文件保存失败." + Target, Message());
+            Key("Return");
+            Assert.False(_program.WaitForExit(2000));
+            Directory.Delete(Target);
             Close("Return");
             Assert.True(_program.WaitForExit(20000));
             Assert.Equal(Pdf, File.ReadAllText(Target));
