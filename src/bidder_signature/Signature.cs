@@ -18,7 +18,7 @@ namespace bidder_signature
         /// </summary>
         private readonly string _sourceFile;
         private readonly string _targetFile;
-        private IiWebPDFFun _mWebPdfFun;
+        private IiWebPDFFun _webPdfFun;
 
         public Signature()
         {
@@ -45,14 +45,14 @@ namespace bidder_signature
                 return;
             }
 
-            _mWebPdfFun.WebOpenLocalFile(file);
+            _webPdfFun.WebOpenLocalFile(file);
         }
 
         private void MainWindowResizeEnd(object sender, EventArgs e)
         {
             // Before Load finds the add-in this field is null and would throw here; with no
             // document open the control stays hidden.
-            if (_mWebPdfFun.isOpen == 0) return;
+            if (_webPdfFun.isOpen == 0) return;
             axSpApplication.Width = ClientSize.Width;
             axSpApplication.Height = ClientSize.Height;
             axSpApplication.Visible = true;
@@ -60,7 +60,7 @@ namespace bidder_signature
 
         private void MainWindowResizeBegin(object sender, EventArgs e)
         {
-            if (_mWebPdfFun.isOpen == 0) return;
+            if (_webPdfFun.isOpen == 0) return;
             axSpApplication.Visible = false;
         }
 
@@ -69,23 +69,23 @@ namespace bidder_signature
             // If no add-in has this ProgId the field stays null and the calls below throw.
             for (var i = 0; i < axSpApplication.COMAddins.Count; i++)
                 if ("KingGrid.iWebPDFFun".Equals(axSpApplication.COMAddins[i].ProgId))
-                    _mWebPdfFun = (IiWebPDFFun) axSpApplication.COMAddins[i].Object;
+                    _webPdfFun = (IiWebPDFFun) axSpApplication.COMAddins[i].Object;
 
             // The second argument is an int flag, not a bool, as declared on the interface.
-            _mWebPdfFun.EnableTools("打开文档;保存文档;全部保存;打印文档", 2);
-            _mWebPdfFun.ShowMenus = false;
-            _mWebPdfFun.AppendTools("1", "保存签章文件", 1);
+            _webPdfFun.EnableTools("打开文档;保存文档;全部保存;打印文档", 2);
+            _webPdfFun.ShowMenus = false;
+            _webPdfFun.AppendTools("1", "保存签章文件", 1);
             // Keep the save tool disabled until OnDocumentOpen enables it, so nothing can be saved
             // before a document is loaded.
-            _mWebPdfFun.EnableUserTools("1", false);
+            _webPdfFun.EnableUserTools("1", false);
             OpenLocalFile(_sourceFile);
             // Shows the control only when the open succeeded (isOpen of 1).
-            axSpApplication.Visible = _mWebPdfFun.isOpen == 1;
+            axSpApplication.Visible = _webPdfFun.isOpen == 1;
         }
 
         private void DocumentOpenEvent(object sender, _ISPApplicationEvents_OnDocumentOpenEvent e)
         {
-            _mWebPdfFun.EnableUserTools("1", true);
+            _webPdfFun.EnableUserTools("1", true);
         }
 
         private void ToolsClickEvent(object sender, _ISPApplicationEvents_OnToolsClickEvent e)
@@ -99,7 +99,7 @@ namespace bidder_signature
         {
             // Saves only while the source still exists; a failed save of an open document is
             // reported and the window stays open, else the process is then killed.
-            if (File.Exists(_sourceFile) && _mWebPdfFun.WebSaveLocalFile(_targetFile) == 0 && _mWebPdfFun.isOpen == 1)
+            if (File.Exists(_sourceFile) && _webPdfFun.WebSaveLocalFile(_targetFile) == 0 && _webPdfFun.isOpen == 1)
             {
                 MessageBox.Show("操作失败, 签章文件保存失败." + _targetFile);
                 return;
