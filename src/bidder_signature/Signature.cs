@@ -29,10 +29,10 @@ namespace bidder_signature
         /// Expects at least two entries, source path first and target path second; Main only calls
         /// this with exactly two.
         /// </summary>
-        public Signature(IReadOnlyList<string> argument) : this()
+        public Signature(IReadOnlyList<string> arguments) : this()
         {
-            _sourceFile = argument[0];
-            _targetFile = argument[1];
+            _sourceFile = arguments[0];
+            _targetFile = arguments[1];
             Console.WriteLine("资源文件:" + _sourceFile);
             Console.WriteLine("目标文件:" + _targetFile);
         }
